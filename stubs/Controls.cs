@@ -1,7 +1,6 @@
 // Stand-in for the screen runtime's server controls, which can't be had here. A control holds its
 // identity and its views, one value per view. A posted control is read in one plain form:
 // <c n="controlid">value</c>, and the value goes to the control's first view.
-using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Xml;
@@ -85,31 +84,31 @@ namespace Ramco.VW.RT.Web.Controls
 
 		public void RenderAsXML(RenderType eRenderType, XmlNode nodeParent)
 		{
-			XmlElement eControl = nodeParent.OwnerDocument.CreateElement("c");
-			eControl.SetAttribute("n", m_sControlID);
-			eControl.SetAttribute("t", m_eControlType.ToString());
-			RenderControl(eControl);
+			XmlElement oControl = nodeParent.OwnerDocument.CreateElement("c");
+			oControl.SetAttribute("n", m_sControlID);
+			oControl.SetAttribute("t", m_eControlType.ToString());
+			RenderControl(oControl);
 			foreach (KeyValuePair<string, View> oPair in m_htViews)
 			{
-				XmlElement eView = nodeParent.OwnerDocument.CreateElement("v");
-				eView.SetAttribute("n", oPair.Key);
-				eView.SetAttribute("vis", oPair.Value.bVisible ? "1" : "0");
-				eView.SetAttribute("dt", oPair.Value.sDataType);
-				eView.SetAttribute("fmt", oPair.Value.sFormat);
-				eView.SetAttribute("pr", oPair.Value.sPrecision);
-				RenderView(oPair.Key, eView);
-				eControl.AppendChild(eView);
+				XmlElement oView = nodeParent.OwnerDocument.CreateElement("v");
+				oView.SetAttribute("n", oPair.Key);
+				oView.SetAttribute("vis", oPair.Value.bVisible ? "1" : "0");
+				oView.SetAttribute("dt", oPair.Value.sDataType);
+				oView.SetAttribute("fmt", oPair.Value.sFormat);
+				oView.SetAttribute("pr", oPair.Value.sPrecision);
+				RenderView(oPair.Key, oView);
+				oControl.AppendChild(oView);
 			}
-			nodeParent.AppendChild(eControl);
+			nodeParent.AppendChild(oControl);
 		}
 
-		protected virtual void RenderControl(XmlElement eControl)
+		protected virtual void RenderControl(XmlElement oControl)
 		{
 		}
 
-		protected virtual void RenderView(string sViewName, XmlElement eView)
+		protected virtual void RenderView(string sViewName, XmlElement oView)
 		{
-			eView.InnerText = GetControlValue(sViewName);
+			oView.InnerText = GetControlValue(sViewName);
 		}
 
 		// The session notes each control whose value the server changed, for ControlState to send.
@@ -166,25 +165,25 @@ namespace Ramco.VW.RT.Web.Controls
 			int.TryParse(nodeControl.InnerText, out m_nPicked);
 		}
 
-		protected override void RenderControl(XmlElement eControl)
+		protected override void RenderControl(XmlElement oControl)
 		{
-			eControl.SetAttribute("sel", m_nPicked.ToString());
+			oControl.SetAttribute("sel", m_nPicked.ToString());
 		}
 
-		protected override void RenderView(string sViewName, XmlElement eView)
+		protected override void RenderView(string sViewName, XmlElement oView)
 		{
 			SortedDictionary<int, string> htItems;
 			if (!m_htListItems.TryGetValue(sViewName, out htItems))
 			{
-				base.RenderView(sViewName, eView);
+				base.RenderView(sViewName, oView);
 				return;
 			}
-			foreach (KeyValuePair<int, string> oItem in htItems)
+			foreach (KeyValuePair<int, string> oListItem in htItems)
 			{
-				XmlElement eItem = eView.OwnerDocument.CreateElement("i");
-				eItem.SetAttribute("n", oItem.Key.ToString());
-				eItem.InnerText = oItem.Value;
-				eView.AppendChild(eItem);
+				XmlElement oItem = oView.OwnerDocument.CreateElement("i");
+				oItem.SetAttribute("n", oListItem.Key.ToString());
+				oItem.InnerText = oListItem.Value;
+				oView.AppendChild(oItem);
 			}
 		}
 	}

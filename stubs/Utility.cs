@@ -27,13 +27,13 @@ namespace Plf.Ui.Ramco.Utility
 		internal static List<XmlElement> Select(string sComponent, string sActivity, string sILBO, string sPath)
 		{
 			List<XmlElement> lstElements = new List<XmlElement>();
-			foreach (XmlElement eScreen in s_oDocument.DocumentElement.SelectNodes("screen"))
+			foreach (XmlElement oScreen in s_oDocument.DocumentElement.SelectNodes("screen"))
 			{
-				if ((sComponent == null || eScreen.GetAttribute("component") == sComponent) && eScreen.GetAttribute("activity") == sActivity && eScreen.GetAttribute("ilbo") == sILBO)
+				if ((sComponent == null || oScreen.GetAttribute("component") == sComponent) && oScreen.GetAttribute("activity") == sActivity && oScreen.GetAttribute("ilbo") == sILBO)
 				{
-					foreach (XmlElement eElement in eScreen.SelectNodes(sPath))
+					foreach (XmlElement oElement in oScreen.SelectNodes(sPath))
 					{
-						lstElements.Add(eElement);
+						lstElements.Add(oElement);
 					}
 				}
 			}
@@ -79,9 +79,9 @@ namespace Plf.Ui.Ramco.Utility
 		}
 
 		// Launches the target screen of a link element and answers its URL.
-		internal static string Launch(XmlElement eLink, string sActivity, string sILBO, string sControlID)
+		internal static string Launch(XmlElement oLink, string sActivity, string sILBO, string sControlID)
 		{
-			return SessionManager.Current.GetScreenObjectLauncher().LaunchScreenObject(eLink.GetAttribute("activity"), eLink.GetAttribute("ilbo"), sActivity, sILBO, sControlID);
+			return SessionManager.Current.GetScreenObjectLauncher().LaunchScreenObject(oLink.GetAttribute("activity"), oLink.GetAttribute("ilbo"), sActivity, sILBO, sControlID);
 		}
 
 		// Task data names the link that the last task followed, kept in a context value.
@@ -90,9 +90,9 @@ namespace Plf.Ui.Ramco.Utility
 			string sLink = oILBO.GetContextValue(sContextName) as string;
 			if (string.IsNullOrEmpty(sLink) == false)
 			{
-				XmlElement eLink = nodeDisplayInfo.OwnerDocument.CreateElement(sElement);
-				eLink.SetAttribute("link", sLink);
-				nodeDisplayInfo.AppendChild(eLink);
+				XmlElement oLink = nodeDisplayInfo.OwnerDocument.CreateElement(sElement);
+				oLink.SetAttribute("link", sLink);
+				nodeDisplayInfo.AppendChild(oLink);
 			}
 		}
 	}
@@ -108,9 +108,9 @@ namespace Plf.Ui.Ramco.Utility
 		public Hashtable GetIlboTasks(string sComponent, string sActivity, string sILBO, string sLanguage, string sTabName)
 		{
 			Hashtable htTasks = new Hashtable();
-			foreach (XmlElement eText in Metadata.Select(sComponent, sActivity, sILBO, "link/text[@lang='" + sLanguage + "']"))
+			foreach (XmlElement oText in Metadata.Select(sComponent, sActivity, sILBO, "link/text[@lang='" + sLanguage + "']"))
 			{
-				htTasks[((XmlElement)eText.ParentNode).GetAttribute("task")] = eText.InnerText;
+				htTasks[((XmlElement)oText.ParentNode).GetAttribute("task")] = oText.InnerText;
 			}
 			return htTasks;
 		}
@@ -123,24 +123,24 @@ namespace Plf.Ui.Ramco.Utility
 				return null;
 			}
 			XmlDocument oDocument = new XmlDocument();
-			XmlElement eTasks = oDocument.CreateElement("tasks");
-			foreach (DictionaryEntry oTask in htTasks)
+			XmlElement oTasks = oDocument.CreateElement("tasks");
+			foreach (DictionaryEntry oEntry in htTasks)
 			{
-				XmlElement eTask = oDocument.CreateElement("t");
-				eTask.SetAttribute("id", (string)oTask.Key);
-				eTask.InnerText = (string)oTask.Value;
-				eTasks.AppendChild(eTask);
+				XmlElement oTask = oDocument.CreateElement("t");
+				oTask.SetAttribute("id", (string)oEntry.Key);
+				oTask.InnerText = (string)oEntry.Value;
+				oTasks.AppendChild(oTask);
 			}
-			return eTasks;
+			return oTasks;
 		}
 
 		public bool ExecuteDynamicLinkTask(string sActivity, string sILBO, string sControlID, string sTaskName, string sTabName, ref string sTargetURL)
 		{
-			foreach (XmlElement eLink in Metadata.Select(null, sActivity, sILBO, "link"))
+			foreach (XmlElement oLink in Metadata.Select(null, sActivity, sILBO, "link"))
 			{
-				if (eLink.GetAttribute("task") == sTaskName)
+				if (oLink.GetAttribute("task") == sTaskName)
 				{
-					sTargetURL = Metadata.Launch(eLink, sActivity, sILBO, sControlID);
+					sTargetURL = Metadata.Launch(oLink, sActivity, sILBO, sControlID);
 					return true;
 				}
 			}
@@ -182,21 +182,21 @@ namespace Plf.Ui.Ramco.Utility
 		public string GetCEIconDetails(string sVersion, string sComponent, string sActivity, string sILBO, string sTabName)
 		{
 			string sDetails = string.Empty;
-			foreach (XmlElement eExtension in Metadata.Select(sComponent, sActivity, sILBO, "extension"))
+			foreach (XmlElement oExtension in Metadata.Select(sComponent, sActivity, sILBO, "extension"))
 			{
-				sDetails += eExtension.OuterXml;
+				sDetails += oExtension.OuterXml;
 			}
 			return sDetails;
 		}
 
 		public bool ExecuteCETask(CILBO oILBO, string sActivity, string sILBO, string sControlID, string sEventDetails, ref string sTargetURL)
 		{
-			foreach (XmlElement eExtension in Metadata.Select(null, sActivity, sILBO, "extension"))
+			foreach (XmlElement oExtension in Metadata.Select(null, sActivity, sILBO, "extension"))
 			{
-				if (eExtension.GetAttribute("control") == sControlID)
+				if (oExtension.GetAttribute("control") == sControlID)
 				{
-					oILBO.SetContextValue("ICT_CONTROLEXT_LINKID", eExtension.GetAttribute("link"));
-					sTargetURL = Metadata.Launch(eExtension, sActivity, sILBO, sControlID);
+					oILBO.SetContextValue("ICT_CONTROLEXT_LINKID", oExtension.GetAttribute("link"));
+					sTargetURL = Metadata.Launch(oExtension, sActivity, sILBO, sControlID);
 					return true;
 				}
 			}
@@ -229,20 +229,20 @@ namespace Plf.Ui.Ramco.Utility
 		// The parameter value lists the report's controls as control=value, joined by '&'.
 		public void PopulateReportParameter(CILBO oILBO, string sComponent, string sActivity, string sILBO, string sEventDetails, ref string sReportID, ref string sReportParamValue, ref string sReportPath)
 		{
-			foreach (XmlElement eReport in Metadata.Select(sComponent, sActivity, sILBO, "report"))
+			foreach (XmlElement oReport in Metadata.Select(sComponent, sActivity, sILBO, "report"))
 			{
-				if (eReport.GetAttribute("name") != sEventDetails)
+				if (oReport.GetAttribute("name") != sEventDetails)
 				{
 					continue;
 				}
 				List<string> lstParams = new List<string>();
-				foreach (XmlElement eParam in eReport.SelectNodes("param"))
+				foreach (XmlElement oParam in oReport.SelectNodes("param"))
 				{
-					string sControlID = eParam.GetAttribute("control");
+					string sControlID = oParam.GetAttribute("control");
 					lstParams.Add(sControlID + "=" + oILBO.GetControl(sControlID).GetControlValue(sControlID));
 				}
-				sReportID = eReport.GetAttribute("id");
-				sReportPath = eReport.GetAttribute("path");
+				sReportID = oReport.GetAttribute("id");
+				sReportPath = oReport.GetAttribute("path");
 				sReportParamValue = string.Join("&", lstParams);
 			}
 		}

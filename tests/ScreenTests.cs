@@ -16,21 +16,21 @@ namespace tests
 			Assert.Equal("Bill Type Change", oHost.oScreen.GetContextValue("ICT_ILBODESCRIPTION"));
 			Assert.Equal("billtypechange_billtypechange.htm", oHost.oScreen.GetDisplayURL(""));
 
-			XmlElement eScreen = oHost.GetScreenData();
-			Assert.Equal("NOTHELP", eScreen.SelectSingleNode("ii/@ttype").Value);
-			XmlNode eCombo = eScreen.SelectSingleNode("ci/c[@n='itk_select_link']");
-			foreach (XmlElement eTask in eScreen.SelectNodes("dlink/tasks/t"))
+			XmlElement oScreenData = oHost.GetScreenData();
+			Assert.Equal("NOTHELP", oScreenData.SelectSingleNode("ii/@ttype").Value);
+			XmlNode oCombo = oScreenData.SelectSingleNode("ci/c[@n='itk_select_link']");
+			foreach (XmlElement oTask in oScreenData.SelectNodes("dlink/tasks/t"))
 			{
-				string sIndex = eCombo.SelectSingleNode("v[@n='itk_select_link_hv']/i[.='" + eTask.GetAttribute("id") + "']/@n").Value;
-				Assert.Equal(eTask.InnerText, eCombo.SelectSingleNode("v[@n='itk_select_link']/i[@n='" + sIndex + "']").InnerText);
+				string sIndex = oCombo.SelectSingleNode("v[@n='itk_select_link_hv']/i[.='" + oTask.GetAttribute("id") + "']/@n").Value;
+				Assert.Equal(oTask.InnerText, oCombo.SelectSingleNode("v[@n='itk_select_link']/i[@n='" + sIndex + "']").InnerText);
 			}
-			Assert.Equal(2, eScreen.SelectNodes("dlink/tasks/t").Count);
-			Assert.Equal("True", eScreen.SelectSingleNode("callout/@enabled").Value);
-			Assert.NotNull(eScreen.SelectSingleNode("glossary/term[@name='Bill Type']"));
-			Assert.NotNull(eScreen.SelectSingleNode("st/tip"));
-			Assert.NotNull(eScreen.SelectSingleNode("controlextensions/extension[@control='itk_text_02']"));
-			Assert.NotNull(eScreen.SelectSingleNode("ddt/task"));
-			Assert.NotNull(eScreen.SelectSingleNode("dce/event"));
+			Assert.Equal(2, oScreenData.SelectNodes("dlink/tasks/t").Count);
+			Assert.Equal("True", oScreenData.SelectSingleNode("callout/@enabled").Value);
+			Assert.NotNull(oScreenData.SelectSingleNode("glossary/term[@name='Bill Type']"));
+			Assert.NotNull(oScreenData.SelectSingleNode("st/tip"));
+			Assert.NotNull(oScreenData.SelectSingleNode("controlextensions/extension[@control='itk_text_02']"));
+			Assert.NotNull(oScreenData.SelectSingleNode("ddt/task"));
+			Assert.NotNull(oScreenData.SelectSingleNode("dce/event"));
 		}
 
 		[Fact]

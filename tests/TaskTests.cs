@@ -46,9 +46,9 @@ namespace tests
 		public void DynamicLinkTaskFollowsThePickedLink(bool bAsync)
 		{
 			Host oHost = new Host();
-			XmlElement eScreen = oHost.GetScreenData();
+			XmlElement oScreenData = oHost.GetScreenData();
 			oHost.Post("<c n=\"itk_select_link\">2</c>");
-			string sTask = eScreen.SelectSingleNode("ci/c/v[@n='itk_select_link_hv']/i[@n='2']").InnerText;
+			string sTask = oScreenData.SelectSingleNode("ci/c/v[@n='itk_select_link_hv']/i[@n='2']").InnerText;
 			string sTargetURL;
 			Assert.True(oHost.Run(bAsync, "itk_select_link", "tskstdlink", "", out sTargetURL));
 			Assert.Equal(sTask, oHost.oScreen.GetContextValue("ICT_DYNAMIC_EVENTNAME"));
