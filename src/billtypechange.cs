@@ -1507,7 +1507,7 @@ public override void GetScreenData(string sTabName,System.Xml.XmlNode nodeScreen
 		// renders keep their "HELP" type.
 		if((string)oContext.GetContextValue("SCT_LASTTASK_TYPE")=="HELP" && GetContextValue("ICT_PARENTILBO") != null)
 		{
-			if(oContext.GetContextValue("ICT_HELPTASK_TYPE") == null)
+			if(GetContextValue("ICT_HELPTASK_TYPE") == null)
 			{
 				SetContextValue("ICT_HELPTASK_TYPE", oContext.GetContextValue("SCT_LASTTASK_TYPE"));
 			}
