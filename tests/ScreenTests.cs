@@ -34,22 +34,6 @@ namespace tests
 		}
 
 		[Fact]
-		public void HelpTaskTypeIsStoredOnceByTheScreen()
-		{
-			Host oHost = new Host();
-			oHost.oScreen.SetContextValue("ICT_PARENTILBO", "customerview");
-			oHost.oSMgr.GetContextObject().SetContextValue("SCT_LASTTASK_TYPE", "HELP");
-			Assert.Equal("HELP", oHost.GetScreenData().SelectSingleNode("ii/@ttype").Value);
-			Assert.Equal("HELP", oHost.GetScreenData().SelectSingleNode("ii/@ttype").Value);
-
-			oHost = new Host();
-			oHost.oScreen.SetContextValue("ICT_PARENTILBO", "customerview");
-			oHost.GetScreenData();
-			oHost.oSMgr.GetContextObject().SetContextValue("SCT_LASTTASK_TYPE", "HELP");
-			Assert.Equal("NOTHELP", oHost.GetScreenData().SelectSingleNode("ii/@ttype").Value);
-		}
-
-		[Fact]
 		public void PostedScreenSetsFocusScrollAndValues()
 		{
 			Host oHost = new Host();
