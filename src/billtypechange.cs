@@ -806,7 +806,7 @@ public override System.IAsyncResult BeginPerformTask(AsyncCallback cb,VWRequestS
 			case "tskstdezreport":	//default method to open report
 				oContextManager.SetContextValue("SCT_LASTTASK_TYPE", "LINK");
 				nSessionInstance = oDataBroker.SubscribeLink("billtypechange", "billtypechange", "ezreports", "ezreports", "12429");
-				oReportCtrl.PopulateReportParameter(this,"NCDCN", "billtypechange", "billtypechange", (string)reqState.EventDetails, ref sReportID, ref sReportParamValue, ref sReportPath);
+				oReportCtrl.PopulateReportParameter(this,"NCDCN", "billtypechange", "billtypechange", reqState.EventDetails, ref sReportID, ref sReportParamValue, ref sReportPath);
 				m_contxtreportid.SetControlValue("txtreportid", sReportID);
 				m_contxtreportparamvalue.SetControlValue("txtreportparamvalue", sReportParamValue);
 				m_contxtreportpath.SetControlValue("txtreportpath", sReportPath);
@@ -832,7 +832,7 @@ public override System.IAsyncResult BeginPerformTask(AsyncCallback cb,VWRequestS
 			}
 			// This completes with a null response state. EndPerformTask's default branch does not
 			// touch the response state, so the null is not dereferenced there.
-			ar = oSMgr.SetAsyncCompleted((VWResponseState)null);
+			ar = oSMgr.SetAsyncCompleted(null);
 				break;
 		}
 		return(ar);
@@ -1542,7 +1542,7 @@ public override void GetScreenData(string sTabName,System.Xml.XmlNode nodeScreen
 					// The hidden list "itk_select_link_hv" holds the task id and the visible list
 					// holds its text at the same index, so "tskstdlink" can read the chosen id
 					// back from the hidden view.
-					m_conitk_select_link.AddListItem("itk_select_link_hv" , i , lXtaskIDs[i].ToString()) ;
+					m_conitk_select_link.AddListItem("itk_select_link_hv" , i , lXtaskIDs[i]) ;
 					m_conitk_select_link.AddListItem("itk_select_link" , i , htDynamicLink[lXtaskIDs[i]].ToString()) ;
 				}
 			}
