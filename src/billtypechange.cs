@@ -889,8 +889,7 @@ public override System.Boolean EndPerformTask(System.IAsyncResult ar)
 	switch(m.TaskName)
 	{
 		case "tskstdezreport":
-			string arstring = string.Empty;
-			arstring = oAppLauncher.EndLaunchScreenObject(ar);
+			oAppLauncher.EndLaunchScreenObject(ar);
 			bFrameworkPerformTask = true;
 			break;
 		case "tskstdclink":
@@ -1488,7 +1487,6 @@ public override void GetScreenData(string sTabName,System.Xml.XmlNode nodeScreen
 	}
 
 	XmlDocument objXMLDoc	= nodeScreenInfo.OwnerDocument;
-	XmlDocument oXMLDoc		= new XmlDocument();
 	ISessionManager oSMgr;
 	oSMgr = (ISessionManager)System.Web.HttpContext.Current.Session["SessionManager"];
 	IContext oContext = oSMgr.GetContextObject();
@@ -1526,7 +1524,7 @@ public override void GetScreenData(string sTabName,System.Xml.XmlNode nodeScreen
 		}
 		if(oDlink != null)
 		{
-			Hashtable htDynamicLink = new Hashtable() ;
+			Hashtable htDynamicLink;
 			// SCT_LOGINLANGID must be present, because ToString on a null value throws here.
 			htDynamicLink  = oDlink.GetIlboTasks("NCDCN","billtypechange", "billtypechange", oContext.GetContextValue("SCT_LOGINLANGID").ToString() ,string.Empty);
 			if (htDynamicLink != null && htDynamicLink.Count > 0)
@@ -1721,8 +1719,6 @@ public override void GetTaskData(string sTabName, string sTaskName, System.Xml.X
 {
 
 	//GetTaskData -Start
-	string taskType = string.Empty;
-	XmlDocument objXMLDoc	= new XmlDocument();
 	try
 	{
 		if(bActEx == true)
