@@ -60,18 +60,18 @@ namespace billtypechange
 			// When control extensions are active, GetDataItem and GetDataItemInstances return the
 			// extension answer before the dynamic link or base class are consulted.
 			bCE = oCE.InitializeCETable("NCDCN","billtypechange","billtypechange","");
-			string sCOMPXML = string.Empty;
+			string sCallOutFlags = string.Empty;
 			oAppCallOut = new Plf.Itk.Ramco.Callout.ApplicationCallOut();
 
 /*Start Callout*/
 //Callout for Application Interface Code:Start
-sCOMPXML = oAppCallOut.GetApplicationCallOut("NCDCN","billtypechange",string.Empty,"billtypechange",0,null);
-if(string.IsNullOrEmpty(sCOMPXML) == false)
+sCallOutFlags = oAppCallOut.GetApplicationCallOut("NCDCN","billtypechange",string.Empty,"billtypechange",0,null);
+if(string.IsNullOrEmpty(sCallOutFlags) == false)
 {
 	// The first character of the callout string switches the server-side callout object on, and
 	// the second character switches the client callout. A one-character string makes
 	// Substring(1,1) throw and fails the constructor.
-	if(string.Compare(sCOMPXML.Substring(0,1),"y",true) ==0)
+	if(string.Compare(sCallOutFlags.Substring(0,1),"y",true) ==0)
 	{
 		bActEx = true;
 		try
@@ -86,7 +86,7 @@ if(string.IsNullOrEmpty(sCOMPXML) == false)
 			bActEx = false;
 		}
 	}
-	if(string.Compare(sCOMPXML.Substring(1,1),"y",true) ==0)
+	if(string.Compare(sCallOutFlags.Substring(1,1),"y",true) ==0)
 	{
 		bClientEx = true;
 	}
@@ -862,7 +862,7 @@ public override System.Boolean EndPerformTask(System.IAsyncResult ar)
 	// The result is assumed to be a VWAsyncResult carrying a VWRequestState. Any other type leaves
 	// these null, and the next lines throw outside the try.
 	VWAsyncResult objResult = ar as VWAsyncResult;
-	VWRequestState m = objResult.AsyncState as VWRequestState;
+	VWRequestState reqState = objResult.AsyncState as VWRequestState;
 	VWResponseState oVWState	=null;
 	try
 {
@@ -886,7 +886,7 @@ public override System.Boolean EndPerformTask(System.IAsyncResult ar)
 	//Check for the usercontrol event
 	oVWState = objResult.ResponseState; 
 
-	switch(m.TaskName)
+	switch(reqState.TaskName)
 	{
 		case "tskstdezreport":
 			oAppLauncher.EndLaunchScreenObject(ar);
@@ -897,8 +897,8 @@ public override System.Boolean EndPerformTask(System.IAsyncResult ar)
 			if (bCE)  
 			{
 				oCE.ExecuteCETask(this
-				,"billtypechange","billtypechange",m.Control
-				,m.EventDetails, ref outTargetURL);
+				,"billtypechange","billtypechange",reqState.Control
+				,reqState.EventDetails, ref outTargetURL);
 				// The target URL computed by the extension is carried to the client in the
 				// response state set by BeginPerformTask.
 				oVWState.TargetURL = outTargetURL;
@@ -911,7 +911,7 @@ public override System.Boolean EndPerformTask(System.IAsyncResult ar)
 			{
 				SetContextValue("ICT_DYNAMIC_EVENTNAME",m_conitk_select_link.GetControlValue("itk_select_link_hv"));
 				oDlink.ExecuteDynamicLinkTask("billtypechange"
-				,"billtypechange",m.Control,m_conitk_select_link.GetControlValue("itk_select_link_hv"),string.Empty, ref outlinkTargetURL);
+				,"billtypechange",reqState.Control,m_conitk_select_link.GetControlValue("itk_select_link_hv"),string.Empty, ref outlinkTargetURL);
 				oVWState.TargetURL = outlinkTargetURL;
 			}
 				bFrameworkPerformTask = true;
@@ -938,9 +938,9 @@ catch(System.Exception e)
 		objActEx.EndPerformTask_ErrHdlr (ar,ref htContextItems,ref e);
 	}
 	FillMessageObject("billtypechange"
-	+ " : PerformTask(sControlID = \"" + m.Control
-	+ "\",  sEventName = \"" + m.EventName
-	+ "\", sEventDetails = \"" + m.EventDetails + "\")",
+	+ " : PerformTask(sControlID = \"" + reqState.Control
+	+ "\",  sEventName = \"" + reqState.EventName
+	+ "\", sEventDetails = \"" + reqState.EventDetails + "\")",
 	"ILBO0009",e.Message);
 	return(false);
 }
@@ -1530,18 +1530,18 @@ public override void GetScreenData(string sTabName,System.Xml.XmlNode nodeScreen
 			if (htDynamicLink != null && htDynamicLink.Count > 0)
 			{
 				int nlInst = htDynamicLink.Count + 1 ;
-				string[] lXtaskIDs = new string[htDynamicLink.Count + 1] ;
+				string[] sTaskIDs = new string[htDynamicLink.Count + 1] ;
 				// Keys are copied from index 1, so slot 0 stays empty and list items are numbered
 				// 1..Count. With 3 tasks the array holds 4 slots, nlInst is 4 and the loop adds
 				// items 1, 2 and 3.
-				htDynamicLink.Keys.CopyTo(lXtaskIDs,1);
+				htDynamicLink.Keys.CopyTo(sTaskIDs,1);
 				for(int i = 1 ; i < nlInst ; i++)
 				{
 					// The hidden list "itk_select_link_hv" holds the task id and the visible list
 					// holds its text at the same index, so "tskstdlink" can read the chosen id
 					// back from the hidden view.
-					m_conitk_select_link.AddListItem("itk_select_link_hv" , i , lXtaskIDs[i]) ;
-					m_conitk_select_link.AddListItem("itk_select_link" , i , htDynamicLink[lXtaskIDs[i]].ToString()) ;
+					m_conitk_select_link.AddListItem("itk_select_link_hv" , i , sTaskIDs[i]) ;
+					m_conitk_select_link.AddListItem("itk_select_link" , i , htDynamicLink[sTaskIDs[i]].ToString()) ;
 				}
 			}
 
@@ -1888,7 +1888,7 @@ protected override System.IAsyncResult BeginExecuteService(AsyncCallback cb,VWRe
 
 protected override bool EndExecuteService(System.IAsyncResult ar)
 {
-	VWRequestState m = ar.AsyncState as VWRequestState;
+	VWRequestState reqState = ar.AsyncState as VWRequestState;
 
 	//ExecuteService -Start
 	try
@@ -1908,7 +1908,7 @@ protected override bool EndExecuteService(System.IAsyncResult ar)
 		}
 
 		FillMessageObject("billtypechange"
-		+ " : EndExecuteService(sServiceName = \"" + ((VWMsgRequest)m).ServiceName
+		+ " : EndExecuteService(sServiceName = \"" + ((VWMsgRequest)reqState).ServiceName
 		+ "\")","ILBO0019",e.Message);
 		throw new System.Exception(e.Message,e);
 	}
