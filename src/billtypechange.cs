@@ -1530,7 +1530,7 @@ public override void GetScreenData(string sTabName,System.Xml.XmlNode nodeScreen
 			if (htDynamicLink != null && htDynamicLink.Count > 0)
 			{
 				int nlInst = htDynamicLink.Count + 1 ;
-				string[] sTaskIDs = new string[htDynamicLink.Count + 1] ;
+				string[] sTaskIDs = new string[nlInst] ;
 				// Keys are copied from index 1, so slot 0 stays empty and list items are numbered
 				// 1..Count. With 3 tasks the array holds 4 slots, nlInst is 4 and the loop adds
 				// items 1, 2 and 3.
